@@ -40,8 +40,9 @@ public class Popup_script : MonoBehaviour
     /// </summary>
     public void next_quest()
     {
+        quest_fisrt quest = GetComponent<quest_fisrt>();
         winpanal.SetActive(false);
-        PlayerPrefs.SetInt("Quest", GetComponent<quest_fisrt>().Qid);
-        GetComponent<quest_fisrt>().startQuest(GetComponent<quest_fisrt>().Qid);
+        PlayerPrefs.SetInt("Quest", quest.Qid);
+        quest.startQuest(quest.Qid);
     }
 }
