@@ -17,6 +17,7 @@ public class quest_fisrt : MonoBehaviour
     public   int Qid;
     bool roti_cam;
     bool roti_cam_car;
+    bool celebrating;
     public GameObject[] ply;
     public Animator anim;
     /// <summary>
@@ -279,10 +280,14 @@ public class quest_fisrt : MonoBehaviour
         {
             obj.GetComponent<bl_MiniMapItem>().DestroyItem(true);
         }
+        // win() zeroes the score at once but Qid only advances 6 s later, so kills during the
+        // celebration are not scored and cannot win the same quest again.
+        if (celebrating)
+        {
+            return;
+        }
         QuestExpShown = QuestExpShown + 20;
 
-        // win() zeroes the score at once but Qid only advances 6 s later. Kills during the
-        // celebration therefore count again from 0 toward the same quest.
         if (Qid == 0 && QuestExpShown >= AllQ[Qid].QuestExp)
         {
             cle();
@@ -477,6 +482,7 @@ public class quest_fisrt : MonoBehaviour
     IEnumerator win()
     {
         QuestExpShown = 0;
+        celebrating = true;
         if (GetComponent<tranfermation>().car_but.activeSelf == true)
         {
             roti_cam = true;
@@ -502,6 +508,7 @@ public class quest_fisrt : MonoBehaviour
 yield return new WaitForSeconds (6.0f);
         roti_cam_car = false;
         roti_cam = false;
+        celebrating = false;
 
 
         GetComponent<quest_controlar>().zones();

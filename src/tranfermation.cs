@@ -43,6 +43,7 @@ public class tranfermation : MonoBehaviour {
     {
 
         robo_H.SetActive(true);
+        bike_H.SetActive(false);
         SP_ef_robo[gameplay.count].SetActive(false);
         SP_car[gameplay.count].SetActive(false);
         player[gameplay.count].gameObject.SetActive(true);

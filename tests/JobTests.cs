@@ -75,7 +75,8 @@ public class JobTests
         Assert.True(animation.IsPlaying("hook"));
         Assert.Equal(80, scene.popup.rota_cam[0].transform.eulerAngles.y, 1);
         Assert.False(scene.popup.winpanal.activeSelf);
-        Run(4.5f);
+        Kill(scene, 5);
+        Run(4f);
         Assert.True(scene.popup.winpanal.activeSelf);
         Assert.Equal(0, Time.timeScale);
         Assert.Equal(1, scene.quest.Qid);
@@ -86,6 +87,9 @@ public class JobTests
         Assert.True(scene.popup.task_popup.activeSelf);
         Assert.False(scene.popup.winpanal.activeSelf);
         Assert.True(scene.controller.zone_enemy[1].activeSelf);
+        scene.popup.task_ok();
+        Run(6);
+        Assert.Equal(1, scene.quest.Qid);
     }
 
     [Fact]
@@ -121,6 +125,7 @@ public class JobTests
         Assert.True(scene.popup.winpanal.activeSelf);
         Assert.Equal(1, scene.quest.Qid);
         Assert.True(scene.transfer.car_but.activeSelf);
+        Assert.False(scene.transfer.bike_H.activeSelf);
         Assert.True(scene.robots[0].activeSelf);
         Assert.False(scene.bikes[0].activeSelf);
     }
