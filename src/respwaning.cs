@@ -48,9 +48,8 @@ public class respwaning : MonoBehaviour
                 case 0:
                     if (spwnpos == 0)
                     {
-                        Vector3 civispwns = new Vector3(civispwn[0].transform.position.x, civispwn[0].transform.position.y, civispwn[0].transform.position.z);
                         // Quaternion.identity drops the spawn point's own rotation.
-                        Instantiate(repseanobj, civispwns, Quaternion.identity);
+                        Instantiate(repseanobj, civispwn[0].transform.position, Quaternion.identity);
                         spwnpos++;
                     }
                    
@@ -59,8 +58,7 @@ public class respwaning : MonoBehaviour
 
                     if (spwnpos == 1)
                     {
-                        Vector3 civispwnss = new Vector3(civispwn[1].transform.position.x, civispwn[1].transform.position.y, civispwn[1].transform.position.z);
-                        Instantiate(repseanobj, civispwnss, Quaternion.identity);
+                        Instantiate(repseanobj, civispwn[1].transform.position, Quaternion.identity);
                         spwnpos++;
                     }
 
@@ -70,8 +68,7 @@ public class respwaning : MonoBehaviour
                 case 2:
                     if (spwnpos == 2)
                     {
-                        Vector3 civispwnsss = new Vector3(civispwn[2].transform.position.x, civispwn[2].transform.position.y, civispwn[2].transform.position.z);
-                        Instantiate(repseanobj, civispwnsss, Quaternion.identity);
+                        Instantiate(repseanobj, civispwn[2].transform.position, Quaternion.identity);
                         spwnpos++;
                     } 
                      
@@ -81,8 +78,7 @@ public class respwaning : MonoBehaviour
                 case 3:
                     if (spwnpos == 3)
                     {
-                        Vector3 civispwnssss = new Vector3(civispwn[3].transform.position.x, civispwn[3].transform.position.y, civispwn[3].transform.position.z);
-                        Instantiate(repseanobj, civispwnssss, Quaternion.identity);
+                        Instantiate(repseanobj, civispwn[3].transform.position, Quaternion.identity);
                         spwnpos++;
                     }
                    
@@ -91,8 +87,7 @@ public class respwaning : MonoBehaviour
                 case 4:
                     if(spwnpos ==4)
                     {
-                        Vector3 civispwnsssss = new Vector3(civispwn[4].transform.position.x, civispwn[4].transform.position.y, civispwn[4].transform.position.z);
-                        Instantiate(repseanobj, civispwnsssss, Quaternion.identity);
+                        Instantiate(repseanobj, civispwn[4].transform.position, Quaternion.identity);
                         spwnpos = 0;
                     }
                     break;
