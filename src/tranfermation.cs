@@ -28,7 +28,7 @@ public class tranfermation : MonoBehaviour {
         SP_ef_robo[gameplay.count].SetActive(false);
         SP_car[gameplay.count].SetActive(false);
 		player[gameplay.count].gameObject.SetActive (true);
-        Player_bike[gameplay.count].gameObject.gameObject.SetActive (false);
+        Player_bike[gameplay.count].gameObject.SetActive (false);
 		palyer_Cam.gameObject.SetActive (true);
 		car_cam.gameObject.SetActive (false);
         robo_H.SetActive (true);
@@ -47,7 +47,7 @@ public class tranfermation : MonoBehaviour {
         SP_ef_robo[gameplay.count].SetActive(false);
         SP_car[gameplay.count].SetActive(false);
         player[gameplay.count].gameObject.SetActive(true);
-        Player_bike[gameplay.count].gameObject.gameObject.SetActive(false);
+        Player_bike[gameplay.count].gameObject.SetActive(false);
         palyer_Cam.gameObject.SetActive(true);
         car_cam.gameObject.SetActive(false);
         joystk[gameplay.count].SetActive(true);
@@ -117,7 +117,7 @@ public class tranfermation : MonoBehaviour {
             // player.
             Player_bike[gameplay.count].transform.position= player[gameplay.count].transform.position;
 		
-            Player_bike[gameplay.count].transform.eulerAngles=new Vector3(player[gameplay.count].transform.eulerAngles.x,player[gameplay.count].transform.eulerAngles.y, player[gameplay.count].transform.eulerAngles.z);
+            Player_bike[gameplay.count].transform.eulerAngles=player[gameplay.count].transform.eulerAngles;
             Player_bike[gameplay.count].SetActive (true);
 			car_cam.SetActive(true);
 			return;
@@ -152,7 +152,7 @@ public class tranfermation : MonoBehaviour {
             bike_control.SetActive(false);
             player[gameplay.count].transform.position = Player_bike[gameplay.count].transform.position;
 			
-            player[gameplay.count].transform.eulerAngles=new Vector3(Player_bike[gameplay.count].transform.eulerAngles.x,Player_bike[gameplay.count].transform.eulerAngles.y, Player_bike[gameplay.count].transform.eulerAngles.z);
+            player[gameplay.count].transform.eulerAngles=Player_bike[gameplay.count].transform.eulerAngles;
             Player_bike[gameplay.count].SetActive (false);
 			car_cam.SetActive (false);
 			return;
