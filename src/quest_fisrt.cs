@@ -111,12 +111,12 @@ public class quest_fisrt : MonoBehaviour
     IEnumerator maincamFault()
     {
         yield return new WaitForSeconds(1);
-        GameObject mainCamKhota = GameObject.Find("MainCamC(Clone)");
+        GameObject mainCamClone = GameObject.Find("MainCamC(Clone)");
         // GameObject.Find returns null when no such clone exists, so nothing is disabled in that
         // case.
-        if (mainCamKhota)
+        if (mainCamClone)
         {
-            mainCamKhota.SetActive(false);
+            mainCamClone.SetActive(false);
         }
     }
 
