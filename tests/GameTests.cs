@@ -7,9 +7,9 @@ using Xunit;
 [assembly: CollectionBehavior(DisableTestParallelization = true)]
 
 /// <summary>
-/// One test a job of shared/JOBS.md, each on the example's scene.
+/// One test for each thing the game does, each on the example's scene.
 /// </summary>
-public class JobTests
+public class GameTests
 {
     static Scene Begin(int savedQuest = 0)
     {
